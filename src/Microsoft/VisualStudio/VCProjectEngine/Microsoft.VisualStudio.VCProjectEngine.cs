@@ -129,4 +129,20 @@ namespace Microsoft.VisualStudio.VCProjectEngine
 
      }
 
+    /// <summary>
+    /// An item of a VC project; the base of VCProject. No member of it is called here.
+    /// </summary>
+    [TypeIdentifier, Guid("60DDDAB8-1862-477F-8995-BB83FB33FCDA"), ComImport]
+    public interface VCProjectItem
+    {
+    }
+
+    /// <summary>
+    /// A property sheet, as returned by VCConfiguration.AddPropertySheet. No member of it is called here.
+    /// </summary>
+    [TypeIdentifier, Guid("75D6BB37-482D-4CDE-9634-CA4C0E8D4153"), ComImport]
+    public interface VCPropertySheet
+    {
+    }
+
 }
