@@ -22,6 +22,8 @@ namespace QuavaNex.VisualStudio.CaltaRel.Tests
             Assert.Contains("<SourcePath>A/Public;B/Protected;$(SourcePath)</SourcePath>", props);
             Assert.Throws<ArgumentNullException>(() => ProjectEngine.Instance().CreateFwPropSheetFile("", header));
             Assert.Throws<ArgumentNullException>(() => ProjectEngine.Instance().CreateFwPropSheetFile("Fw.vcxproj", ""));
+            Assert.Throws<FileNotFoundException>(() => ProjectEngine.Instance().CreateFwPropSheetFile(Path.Combine(m_dir, "Fw.vcxproj"), header + ".missing"));
+            Assert.Equal(props, File.ReadAllText(Path.Combine(m_dir, "Fw.props")));
         }
 
         [Fact]
@@ -40,6 +42,10 @@ namespace QuavaNex.VisualStudio.CaltaRel.Tests
             var props = File.ReadAllText(Path.Combine(m_dir, "Fw", "Mod", "Mod.props"));
             Assert.Contains("<IncludePath>" + local + ";X/Public;Y/Public;$(IncludePath)</IncludePath>", props);
             Assert.Contains("<SourcePath>" + local + ";X/Public;Y/Public;$(SourcePath)</SourcePath>", props);
+
+            File.Delete(Path.Combine(imported, "HeaderDir.txt"));
+            Assert.False(ProjectEngine.Instance().CreateModulePropSheetFile(m_dir, csFile, "Fw", "Mod"));
+            Assert.Equal(props, File.ReadAllText(Path.Combine(m_dir, "Fw", "Mod", "Mod.props")));
         }
     }
 }

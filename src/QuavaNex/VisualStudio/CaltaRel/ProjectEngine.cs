@@ -123,41 +123,41 @@ namespace QuavaNex.VisualStudio.CaltaRel
         {
             if (string.IsNullOrEmpty(csFile)) throw new ArgumentNullException("csFile");
 
+            StringBuilder includePath = new StringBuilder();
+
+            var localIncPath = System.IO.Path.Combine(workspacePath, frameworkName, moduleName, "LocalInterfaces");
+            // The local folder is added only if it exists on disk. If it is missing, the
+            // imported folders are still written.
+            if (Directory.Exists(localIncPath))
+                includePath.Append(localIncPath + ";");
+
+            // The environment value picks the per-platform subfolder holding HeaderDir.txt.
+            // For example, workspace "W", framework "F" and value "X" give
+            // "W\F\ImportedInterfaces\X\HeaderDir.txt".
+            var aMkmkOS_VAR = CatToolServices.Instance.GetEnvValue("MkmkOS_VAR");
+            string ImportedRefPath = System.IO.Path.Combine(workspacePath, frameworkName, "ImportedInterfaces", aMkmkOS_VAR, "HeaderDir.txt");
+            if (File.Exists(ImportedRefPath))
+            {
+                using (StreamReader sr = new StreamReader(ImportedRefPath))
+                {
+                    while (!sr.EndOfStream)
+                    {
+                        var aLine = sr.ReadLine();
+                        // Every line, blank ones included, becomes one entry ending in ";".
+                        // Lines "a" and "b" give "a;b;", so the list joins straight onto the
+                        // inherited $(IncludePath).
+                        includePath.Append(aLine + ";");
+                    }
+                }
+            }
+            else
+                return false;
+
             // The output path is csFile with ".vcxproj" replaced everywhere it appears. For
             // "A\B.vcxproj" the result is "A\B.props". A name without that extension gives back
             // the same path, so the project file itself would be overwritten.
             using (StreamWriter vsprops = new StreamWriter(csFile.Replace(ProjExt, PropsExt), false))
             {
-                StringBuilder includePath = new StringBuilder();
-
-                var localIncPath = System.IO.Path.Combine(workspacePath, frameworkName, moduleName, "LocalInterfaces");
-                // The local folder is added only if it exists on disk. If it is missing, the
-                // imported folders are still written.
-                if (Directory.Exists(localIncPath))
-                    includePath.Append(localIncPath + ";");
-
-                // The environment value picks the per-platform subfolder holding HeaderDir.txt.
-                // For example, workspace "W", framework "F" and value "X" give
-                // "W\F\ImportedInterfaces\X\HeaderDir.txt".
-                var aMkmkOS_VAR = CatToolServices.Instance.GetEnvValue("MkmkOS_VAR");
-                string ImportedRefPath = System.IO.Path.Combine(workspacePath, frameworkName, "ImportedInterfaces", aMkmkOS_VAR, "HeaderDir.txt");
-                if (File.Exists(ImportedRefPath))
-                {
-                    using (StreamReader sr = new StreamReader(ImportedRefPath))
-                    {
-                        while (!sr.EndOfStream)
-                        {
-                            var aLine = sr.ReadLine();
-                            // Every line, blank ones included, becomes one entry ending in ";".
-                            // Lines "a" and "b" give "a;b;", so the list joins straight onto the
-                            // inherited $(IncludePath).
-                            includePath.Append(aLine + ";");
-                        }
-                    }
-                }
-                else
-                    return false;
-
                 vsprops.WriteLine("<?xml version=\"1.0\"?>");
                 vsprops.WriteLine("<Project ToolsVersion=\"4.0\" xmlns=\"http://schemas.microsoft.com/developer/msbuild/2003\">");
                 vsprops.WriteLine(" <ImportGroup Label=\"PropertySheets\" />");
@@ -186,23 +186,23 @@ namespace QuavaNex.VisualStudio.CaltaRel
             if (string.IsNullOrEmpty(csFile)) throw new ArgumentNullException("csFile");
             if (string.IsNullOrEmpty(fileHeader)) throw new ArgumentNullException("fileHeader");
 
-            // Same path rule as in the module sheet. The file is truncated before fileHeader is
-            // read, so a missing header file still leaves an empty .props.
+            StringBuilder includePath = new StringBuilder();
+
+            using (StreamReader sr = new StreamReader(fileHeader))
+            {
+                while (!sr.EndOfStream)
+                {
+                    var aLine = sr.ReadLine();
+                    // Each line of the header file is written verbatim as one folder entry,
+                    // with no check that the folder exists.
+                    includePath.Append(aLine + ";");
+                }
+            }
+
+            // Same path rule as in the module sheet. The sheet is opened only once fileHeader has
+            // been read, so a missing header file throws and leaves an existing .props as it was.
             using (StreamWriter vsprops = new StreamWriter(csFile.Replace(ProjExt, PropsExt), false))
             {
-                StringBuilder includePath = new StringBuilder();
-
-                using (StreamReader sr = new StreamReader(fileHeader))
-                {
-                    while (!sr.EndOfStream)
-                    {
-                        var aLine = sr.ReadLine();
-                        // Each line of the header file is written verbatim as one folder entry,
-                        // with no check that the folder exists.
-                        includePath.Append(aLine + ";");
-                    }
-                }
-
                 vsprops.WriteLine("<?xml version=\"1.0\"?>");
                 vsprops.WriteLine("<Project ToolsVersion=\"4.0\" xmlns=\"http://schemas.microsoft.com/developer/msbuild/2003\">");
                 vsprops.WriteLine(" <ImportGroup Label=\"PropertySheets\" />");
